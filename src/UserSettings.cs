@@ -1,0 +1,3 @@
+public class UserSettings {
+	public static bool SoundEnabled = true;
+}
