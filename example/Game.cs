@@ -1,4 +1,4 @@
-// The start: builds the scene that the editor would hold, then plays the taps read from standard input.
+// The start: builds the scene that the editor would hold and plays the taps on standard input.
 using System;
 using System.Linq;
 using UnityEngine;

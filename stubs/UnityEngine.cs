@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the members that the scripts and the start call, on a flat scene that Engine steps.
+// Stand-in for the Unity engine: only the members that the scripts and the start call.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +19,7 @@ public struct Quaternion { public static Quaternion identity; }
 public struct Rect { public Rect(float x, float y, float width, float height) { } }
 public enum Color { red, green }
 public enum ForceMode { Impulse }
-public static class SleepTimeout { public const int NeverSleep = -1; }
+public enum SleepTimeout { NeverSleep = -1 }
 public static class Screen { public static int width = 800, height = 600, sleepTimeout; }
 public static class Input { public static bool anyKeyDown; public static Vector3 mousePosition; }
 public static class Time { public static float time; }
@@ -103,7 +103,7 @@ public static class Physics {
 	}
 }
 
-// The stand-in's own loop: Step runs one fixed step of 0.02 s; Reset empties the scene for a new round.
+// The stand-in's own loop: Step runs one fixed step of 0.02 s, Reset starts a new round.
 public static class Engine {
 	internal static List<GameObject> scene = new();
 	static HashSet<Behaviour> started = new();
