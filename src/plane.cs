@@ -160,11 +160,12 @@ public class plane : MonoBehaviour {
 	}
 	
 	void Shoot() {
-		// Firing with zero ammo puts ammo back to 0 and ends the round.
+		// Firing with zero ammo puts ammo back to 0 and ends the round without a bomb.
 		ammo--;
 		if(ammo < 0){
 			ammo = 0;
 			GameOver();
+			return;
 		}
 		
 

@@ -35,7 +35,7 @@ public class GameTests {
 		p.ammo = 0;
 		Game.Tap(5.3f, 400, 100);
 		Game.Tap(7, 0, 600);
-		Assert.Equal("5", p.highScoreLabel.text);
+		Assert.Equal("0 5", p.score + " " + p.highScoreLabel.text);
 	}
 
 	[Fact]
