@@ -1,4 +1,3 @@
-// The start: builds the scene that the editor would hold and plays the taps on standard input.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -58,8 +57,9 @@ public static class Game {
 	public static void Tap(float time, float x, float y) {
 		while (Time.time < time) Engine.Step();
 		(Input.anyKeyDown, Input.mousePosition) = (true, new(x, y, 0));
-		Engine.Step();
+		Engine.Frame();
 		Input.anyKeyDown = false;
+		Engine.Step();
 	}
 
 	static bool Lost => NGameMenu.Instance.lostPanel.activeSelf;

@@ -104,6 +104,12 @@ public class plane : MonoBehaviour {
 
 	public GameObject [] galki;
 
+	bool tapped;
+
+	void Update() {
+		tapped |= Input.anyKeyDown;
+	}
+
 	void FixedUpdate() {
 		labelCell.text = score.ToString()  + "/"+needCell.ToString();
 
@@ -129,7 +135,8 @@ public class plane : MonoBehaviour {
 		ProjectorUpdate()	;
 		
 		CanTapUpdate();
-		if(!gameOver && Input.anyKeyDown) {
+		if(!gameOver && tapped) {
+			tapped = false;
 			// Taps in the top quarter of the screen never fire. At most one bomb is fired per
 			// ShootDelay.
 			if(Input.mousePosition.y <= Screen.height*0.75f) {
@@ -193,7 +200,7 @@ public class plane : MonoBehaviour {
 	
 	void OnCollisionEnter(Collision col) {
 		// Hitting anything tagged "Finish" ends the round.
-		if(col.transform.tag == "Finish") {
+		if(!gameOver && col.transform.tag == "Finish") {
 			GameOver();
 		}
 	}

@@ -34,7 +34,7 @@ public class Object {
 	public static void Destroy(GameObject g) => Engine.scene.Remove(g);
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 		var from = original as GameObject ?? ((Component)original).gameObject;
-		var g = new GameObject { tag = from.tag };
+		var g = new GameObject();
 		g.components = from.components.Select(c => { var k = (Component)c.MemberwiseClone(); k.gameObject = g; return k; }).ToList();
 		g.transform.position = position;
 		return original is Component o ? g.components[from.components.IndexOf(o)] : g;
@@ -103,7 +103,7 @@ public static class Physics {
 	}
 }
 
-// The stand-in's own loop: Step runs one fixed step of 0.02 s, Reset starts a new round.
+// The stand-in's own loop: Step runs a fixed step of 0.02 s, Frame an Update, Reset a new round.
 public static class Engine {
 	internal static List<GameObject> scene = new();
 	static HashSet<Behaviour> started = new();
@@ -120,11 +120,15 @@ public static class Engine {
 			else Call(m, "OnCollisionEnter", new Collision { transform = b.transform });
 	}
 
+	static void Send(string message) { foreach (var b in All<MonoBehaviour>()) if (b.enabled) Call(b, message); }
+
+	public static void Frame() => Send("Update");
+
 	public static void Reset() { scene.Clear(); started.Clear(); touching.Clear(); Time.time = 0; }
 
 	public static void Step() {
 		foreach (var b in All<MonoBehaviour>()) if (started.Add(b)) Call(b, "Start");
-		foreach (var b in All<MonoBehaviour>()) if (b.enabled) Call(b, "FixedUpdate");
+		Send("FixedUpdate");
 		foreach (var r in All<Rigidbody>()) r.transform.position += r.velocity * 0.02f;
 		var colliders = All<Collider>();
 		var now = new HashSet<(Collider, Collider)>();
@@ -138,7 +142,7 @@ public static class Engine {
 				}
 			}
 		touching = now;
-		foreach (var b in All<MonoBehaviour>()) Call(b, "OnGUI");
+		Send("OnGUI");
 		Time.time += 0.02f;
 	}
 }
