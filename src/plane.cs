@@ -49,7 +49,7 @@ public class plane : MonoBehaviour {
 		// bomb lands.
 		Instance = this;
 	
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		
 		

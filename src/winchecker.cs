@@ -4,7 +4,7 @@ public class winchecker : MonoBehaviour {
 	public enemy[] enemies;
 	
 	void Start() { 
-	            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+	            Screen.sleepTimeout = SleepTimeout.NeverSleep;
             }
 
 	

@@ -19,7 +19,7 @@ public struct Quaternion { public static Quaternion identity; }
 public struct Rect { public Rect(float x, float y, float width, float height) { } }
 public enum Color { red, green }
 public enum ForceMode { Impulse }
-public enum SleepTimeout { NeverSleep = -1 }
+public class SleepTimeout { public const int NeverSleep = -1; }
 public static class Screen { public static int width = 800, height = 600, sleepTimeout; }
 public static class Input { public static bool anyKeyDown; public static Vector3 mousePosition; }
 public static class Time { public static float time; }
