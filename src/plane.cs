@@ -176,7 +176,7 @@ public class plane : MonoBehaviour {
 		}
 		
 
-		bomb obj = Instantiate(bomb, transform.position+Vector3.up*-1, Quaternion.identity) as bomb;
+		bomb obj = Instantiate(bomb, transform.position+Vector3.down, Quaternion.identity) as bomb;
 		Ray ray  = new Ray (pro.transform.position, pro.transform.forward);
 		RaycastHit hit  = new RaycastHit();
 		if(Physics.Raycast(ray, out hit)) {

@@ -9,7 +9,7 @@ namespace UnityEngine;
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-	public static Vector3 up => new(0, 1, 0);
+	public static Vector3 down => new(0, -1, 0);
 	public Vector3 normalized => this * (1 / MathF.Sqrt(x * x + y * y + z * z));
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
